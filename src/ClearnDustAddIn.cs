@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class ClearnDustAddIn : MonoBehaviour {
+
+    private int temp;
+    public int numOfDust = 1;
+	// Use this for initialization
+	void Start () {
+        temp = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    /// <summary>
+    /// Counts calls: with numOfDust 3 it returns false, false, then true from then on.
+    /// </summary>
+    public bool canDel()
+    {
+        temp++;
+        if(temp < numOfDust)
+        {
+            return false;
+        }
+        return true;
+        
+    }
+}

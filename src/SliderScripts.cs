@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class SliderScripts : MonoBehaviour
+{
+    public Sprite[] img;
+    public string[] link;
+	int index;
+	// Use this for initialization
+	void Start () {
+        makeNewLink();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetKeyDown(KeyCode.Escape)){
+            makeNewLink();
+        }
+	}
+    void OnMouseDown() {
+        Application.OpenURL(link[index]);
+    }
+    /// <summary>
+    /// Picks a random image different from the current one and shows it.
+    /// </summary>
+    void makeNewLink()
+    {
+        // With fewer than two images this loop cannot find a different index and never ends.
+        while (true)
+        {
+            // The link array is indexed the same way, so it needs at least as many entries as img.
+            int temp = Random.Range(0, img.Length);
+            if (temp != index)
+            {
+                index = temp;
+                break;
+            }
+        }
+        GetComponent<SpriteRenderer>().sprite = img[index];
+    }
+}
