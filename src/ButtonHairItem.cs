@@ -44,11 +44,7 @@ public class ButtonHairItem : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Unity only calls the handler spelled OnMouseDown, so with this lowercase name nothing calls
-	/// this method.
-	/// </summary>
-	void onMouseDown(){ 
+	void OnMouseDown(){ 
 		if(myButtonSound!=null)
 			AudioSource.PlayClipAtPoint(myButtonSound,Vector3.zero);
 		Action();

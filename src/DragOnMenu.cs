@@ -63,6 +63,16 @@ public class DragOnMenu : MonoBehaviour
         transform.position = thingStartPosition;
     }
 
+    public void Reset() {
+        onMove = false;
+        onGoal = false;
+        transform.localPosition = thingStartPosition;
+    }
+
+    public void setStartPoint(Vector3 startPoint) {
+        thingStartPosition = startPoint;
+    }
+
     void OnMouseDown()
     {
         if (!enabled)

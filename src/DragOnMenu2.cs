@@ -49,7 +49,7 @@ public class DragOnMenu2 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-        // These lower-case handlers are not Unity callbacks, so Update polls the button itself.
+        // onMouseDrag and onMouseUp are not Unity callbacks, so once selected Update polls the button itself.
         if (onSelect)
         {
             if (Input.GetMouseButton(0))
@@ -85,7 +85,7 @@ public class DragOnMenu2 : MonoBehaviour {
 		thing.transform.position = thingStartPosition;
 	}
 	
-    void onMouseDown()
+    void OnMouseDown()
     {
         if (!enabled)
         {

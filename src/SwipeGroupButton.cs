@@ -31,7 +31,7 @@ public class SwipeGroupButton : MonoBehaviour
             collider2D.enabled = false;
         }
 	}
-    void onMouseDown(){
+    void OnMouseDown(){
         if(myButtonSound != null){
             AudioSource.PlayClipAtPoint(myButtonSound, Vector3.zero);
         }

@@ -69,7 +69,7 @@ public class XmlImage : MonoBehaviour {
         
     }
 
-    void gotoLink()
+    void OnMouseDown()
     {
         if (isFirst)
         {
