@@ -24,6 +24,7 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
+		Sprite() { }
 		public Texture2D texture { get; private set; }
 		public Rect textureRect { get; private set; }
 		/// <summary>In local units, around the pivot.</summary>
