@@ -24,6 +24,11 @@ public class HairTests : GameTest
 		Assert.Empty(GameObject.FindGameObjectsWithTag("bit"));
 
 		Host.Tap(new Vector3(-5, -3, 0));
+		Host.Run(0.5f);
+		Assert.True(cutAll.transform.position.y > -2.6f);
+		cutAll.ResetStages();
+		Host.Run(0.5f);
+		Assert.Equal(new Vector3(-5, -3, 0), cutAll.transform.position);
 		Host.Tap(new Vector3(0.05f, 0.9f, 0));
 		Assert.Equal(new[] { 0.3f, 0.3f }, Lengths());
 		Host.Tap(new Vector3(0.05f, 0.05f, 0));
@@ -157,7 +162,12 @@ public class HairToolTests : GameTest
 			WaterDrop tap = Obj("Tap", -8, 5, Blank(1, 1)).AddComponent<WaterDrop>();
 			tap._thing = water;
 			tap.MaybeHave = 1;
+			GameObject stray = Obj("Stray", 3, 3);
+			stray.AddComponent<BoxCollider2D>();
+			stray.AddComponent<XaPhongCheckIn>();
+			stray.transform.parent = Strand(0).transform;
 		});
+		Assert.Null(GameObject.Find("Stray"));
 		Assert.False(hint.activeSelf);
 		Host.Tap(new Vector3(5, -3, 0));
 		Assert.True(hint.activeSelf);
