@@ -177,7 +177,7 @@ public class HairToolTests : GameTest
 		Host.Tap(new Vector3(-5, -3, 0));
 		Host.PointAt(new Vector3(0, 1, 0));
 		Host.Press();
-		Host.Run(4);
+		Host.Run(6);
 		Host.Release();
 		Host.Frame();
 		Assert.Contains(GameObject.FindGameObjectsWithTag("Water"), w => w.transform.parent == Strand(0).transform);

@@ -63,12 +63,13 @@ namespace UnityEngine
 			foreach (GameObject g in objects.Where(o => o.transform.parent == null).ToList()) Wake(g);
 		}
 
-		/// <summary>Clears the scenes, objects, time, input and logs.</summary>
+		/// <summary>Clears the scenes, objects, time, input and logs, and restarts Random at the same seed.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject g in objects.Where(o => o.transform.parent == null).ToList()) Kill(g);
 			objects.Clear(); scenes.Clear(); destroyQueue.Clear(); timers.Clear(); routines.Clear(); touching.Clear();
 			Log.Clear(); OpenedURLs.Clear(); QuitAsked = false; nextScene = null; mouseTarget = null;
+			Random.rng = new System.Random(1);
 			Time.time = 0; Time.timeScale = 1; AudioListener.volume = 1; Application.loadedLevelName = null;
 			pressed = Input.held = Input.down = Input.up = false;
 			Input.pointer = Vector3.zero;
