@@ -196,11 +196,12 @@ namespace UnityEngine
 		}
 		static void Tell(System.Tuple<Collider2D, Collider2D> pair, string message)
 		{
+			// The first side may turn a collider off before the second is told.
 			if (pair.Item1.enabled && pair.Item2.enabled) SendAll(pair.Item1.gameObject, message, pair.Item2);
 			if (pair.Item1.enabled && pair.Item2.enabled) SendAll(pair.Item2.gameObject, message, pair.Item1);
 		}
 
-		static void SendAll(GameObject g, string message, object arg)
+		internal static void SendAll(GameObject g, string message, object arg)
 		{
 			if (g == null || !g.activeInHierarchy) return;
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())

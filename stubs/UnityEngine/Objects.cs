@@ -94,11 +94,7 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
-		public void SendMessage(string methodName, object value)
-		{
-			if (!activeInHierarchy) return;
-			foreach (MonoBehaviour b in GetComponents<MonoBehaviour>()) Host.Send(b, methodName, value);
-		}
+		public void SendMessage(string methodName, object value) { Host.SendAll(this, methodName, value); }
 
 		public static GameObject Find(string name) { return Host.Active().FirstOrDefault(g => g.name == name); }
 		public static GameObject FindWithTag(string tag) { return Host.Active().FirstOrDefault(g => g.tag == tag); }
@@ -226,7 +222,6 @@ namespace UnityEngine
 			up = p;
 			if (p != null) p.children.Add(this);
 		}
-		internal Transform root { get { return up == null ? this : up.root; } }
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
