@@ -13,8 +13,16 @@ namespace UnityEngine
 		internal static Vector3 pointer;
 		internal static bool held, down, up;
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
-		/// <summary>The pointer on the screen, in pixels.</summary>
-		public static Vector3 mousePosition { get { Camera c = Camera.main; return c == null ? pointer : c.WorldToScreenPoint(pointer); } }
+		/// <summary>The pointer on the screen, in pixels; z is 0.</summary>
+		public static Vector3 mousePosition
+		{
+			get
+			{
+				Camera c = Camera.main;
+				Vector3 screen = c == null ? pointer : c.WorldToScreenPoint(pointer);
+				return new Vector3(screen.x, screen.y, 0);
+			}
+		}
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
