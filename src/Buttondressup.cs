@@ -179,15 +179,11 @@ public class ButtonDressUp : MonoBehaviour {
 		
 		if(useFly){
 			
-			// ChangeSprite is called both from the tween completion and from Invoke at the same
-			// time, so it can run twice per click; it must stay repeatable.
 			iTween.MoveTo(temp,iTween.Hash("position", dressTarget.transform.position,
 				"time",timeFly,
 				"oncomplete","ChangeSprite",
 				"oncompletetarget",this.gameObject
 				));
-
-			Invoke("ChangeSprite",timeFly);
 			
 		}else{
 

@@ -19,15 +19,13 @@ public class DragOnMenu : MonoBehaviour
     public float speedMoveBack = 30f;
 	// Use this for initialization
 	void Start () {
-        // The start is stored in local space, while checkThingInAction compares it with world
-        // position.
         thingStartPosition = transform.localPosition;
 		dropBounds = gameObject.collider2D.bounds;
 		dropPotision = transform.position;
 	}
 
 	public bool checkThingInAction() {
-		if (Vector3.Distance(transform.position, thingStartPosition) > 2f) {
+		if (Vector3.Distance(transform.localPosition, thingStartPosition) > 2f) {
 			return true;
 		}
 		return false;
@@ -60,7 +58,7 @@ public class DragOnMenu : MonoBehaviour
     public void SelfD() {
         onMove = false;
         onGoal = false;
-        transform.position = thingStartPosition;
+        transform.localPosition = thingStartPosition;
     }
 
     public void Reset() {

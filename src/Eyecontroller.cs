@@ -22,9 +22,9 @@ public class EyeController : MonoBehaviour {
 		}
 		
 		Vector3 world_pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		world_pos.z = 0;
-		// center is a local position, compared here with a world point.
-		Vector3 cursor = (world_pos - center);
+		world_pos.z = transform.position.z;
+		// center is a local position, so the pointer is compared with it in the parent's space.
+		Vector3 cursor = (transform.parent.InverseTransformPoint(world_pos) - center);
 		// If the pointer sits exactly on center the magnitude is zero and the result is not a
 		// number.
 		cursor = cursor / cursor.magnitude;

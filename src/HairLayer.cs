@@ -25,8 +25,7 @@ public class HairLayer : MonoBehaviour {
 				h =-(int)(getY()*100);
 			}
 			
-			// This test holds for every angle, so the x term always keeps its sign.
-			if(currentRo>0 || currentRo<180){
+			if(currentRo>0 && currentRo<180){
 				i = (int)(getX()*100);
 			}else{
 				i =-(int)(getX()*100);

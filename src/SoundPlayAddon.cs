@@ -44,7 +44,7 @@ public class SoundPlayAddon : MonoBehaviour
 
         if (playOnDel)
         {
-            play();
+            doAction();
         }
     }
     public void play()

@@ -15,7 +15,7 @@ public class WindPartical : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 direct = myRoot-transform.position;
+		Vector3 direct = transform.position-myRoot;
 		direct.Normalize();
 		float rotate = Mathf.Atan2(direct.y,direct.x)*Mathf.Rad2Deg;
 		

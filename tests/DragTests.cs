@@ -87,11 +87,13 @@ public class DragTests : GameTest
 			menu = Obj("Menu", -4, -3, Blank(1, 1), true);
 			menu.AddComponent<DragOnMenu2>().thing = piece = Obj("Piece", -4, -3);
 			hat = Obj("Hat", 4, -3, Blank(1, 1), true);
+			hat.transform.parent = Obj("Tray", 3, -3).transform;
 			hat.AddComponent<Drag>();
 			ShowHint showHint = hat.AddComponent<ShowHint>();
 			showHint.manualTarget = Target(4, 3);
 			showHint.HintSample = hintSample;
 		});
+		Assert.False(hat.GetComponent<Drag>().checkThingInAction());
 		Host.PointAt(new Vector3(-4, -3, 0));
 		Host.Press();
 		Host.Frame();
@@ -113,5 +115,8 @@ public class DragTests : GameTest
 		Host.Drag(new Vector3(4, -3, 0), new Vector3(4, 2.5f, 0), 10);
 		Assert.Null(GameObject.FindWithTag("hint"));
 		Assert.Null(hat.GetComponent<ShowHint>());
+		Assert.True(hat.GetComponent<Drag>().checkThingInAction());
+		hat.GetComponent<Drag>().SelfD();
+		Assert.Equal(new Vector3(4, -3, 0), hat.transform.position);
 	}
 }

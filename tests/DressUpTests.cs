@@ -30,6 +30,7 @@ public class DressUpTests : GameTest
 			dresses = DressButton(-3, effect, doll, gown, skirt);
 			dresses.dressTargetAddOn = head;
 			dresses.dressesAddOn = new Sprite[] { null, crown };
+			dresses.sound = Clip("Swish", 0.5f);
 			shoes = DressButton(3, effect, doll, boots);
 		});
 		Host.Tap(new Vector3(-3, -3, 0));
@@ -43,6 +44,7 @@ public class DressUpTests : GameTest
 		Host.Tap(new Vector3(-3, -3, 0));
 		Host.Run(1.1f);
 		Assert.Same(gown, doll.sprite);
+		Assert.Equal(3, Host.Log.FindAll(l => l == "PlayClipAtPoint Swish").Count);
 
 		Host.Tap(new Vector3(3, -3, 0));
 		Host.Run(1.1f);

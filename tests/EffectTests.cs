@@ -99,18 +99,18 @@ public class EffectTests : GameTest
 	{
 		System.Action face = () =>
 		{
-			GameObject head = Obj("Head", 0, 0);
-			GameObject eye = Obj("Eye", 0, 0);
+			GameObject head = Obj("Head", 2, -1.5f);
+			GameObject eye = Obj("Eye", 2.3f, -1.3f);
 			eye.transform.parent = head.transform;
 			eye.AddComponent<EyeController>();
 		};
 		Host.AddScene("Play3", face);
-		Host.PointAt(new Vector3(3, 0, 0));
+		Host.PointAt(new Vector3(5.3f, -1.3f, 0));
 		Play(face, "Play2");
-		Assert.Equal(new Vector3(0.03f, 0, 0), GameObject.Find("Eye").transform.localPosition);
+		Assert.Equal(new Vector3(0.33f, 0.2f, 0), GameObject.Find("Eye").transform.localPosition);
 		Host.LoadScene("Play3");
 		Host.Frame();
-		Assert.Equal(Vector3.zero, GameObject.Find("Eye").transform.localPosition);
+		Assert.Equal(new Vector3(0.3f, 0.2f, 0), GameObject.Find("Eye").transform.localPosition);
 		Assert.Null(GameObject.Find("Eye").GetComponent<EyeController>());
 	}
 }

@@ -106,8 +106,11 @@ public class HairToolTests : GameTest
 			layered.transform.rotation = Quaternion.Euler(0, 0, 30);
 			layered.AddComponent<HairLayer>();
 		});
-		Assert.Equal(270, particle.transform.rotation.eulerAngles.z, 1);
+		Assert.Equal(90, particle.transform.rotation.eulerAngles.z, 1);
 		Assert.Equal(350, layered.GetComponent<SpriteRenderer>().sortingOrder);
+		layered.transform.rotation = Quaternion.Euler(0, 0, 341.57f);
+		Host.Frame();
+		Assert.Equal(50, layered.GetComponent<SpriteRenderer>().sortingOrder);
 
 		Host.Tap(new Vector3(5, -3, 0));
 		Host.PointAt(new Vector3(2, 2, 0));

@@ -11,6 +11,7 @@ public class SoundTests : GameTest
 		AudioClip song = Clip("song", 60), cheer = Clip("cheer", 2);
 		GameManager manager = null;
 		SpriteRenderer button = null;
+		SoundPlayAddon balloon = null;
 		Play(() =>
 		{
 			GameObject m = Obj("GameManager", 0, 8);
@@ -22,13 +23,18 @@ public class SoundTests : GameTest
 			GameObject b = Obj("Sound", 4, 4, Blank(1, 1), true);
 			b.AddComponent<SoundButtonScript>().next = new[] { on, off };
 			button = b.GetComponent<SpriteRenderer>();
+			balloon = Obj("Balloon", -4, -4).AddComponent<SoundPlayAddon>();
+			balloon.mode = SoundPlayAddon.PLAYMODE.GOOD;
+			balloon.playOnStart = false;
+			balloon.playOnDel = true;
 		});
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Same(on, button.sprite);
 		manager.changeBackGround(1);
 		Assert.Same(song, manager.audio.clip);
 		Assert.True(manager.audio.isPlaying);
-		GameManager.PlayGood();
+		Object.Destroy(balloon.gameObject);
+		Host.Frame();
 		Assert.Equal("PlayClipAtPoint cheer", Host.Log.Last());
 		Assert.Equal(2, GameManager.getSoundLength(), 3);
 
@@ -36,6 +42,8 @@ public class SoundTests : GameTest
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Same(off, button.sprite);
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
+		Application.Quit();
+		Host.PrefsFolder = Host.PrefsFolder;
 		AudioListener.volume = 1;
 		Host.LoadScene("Play1");
 		Host.Frame();

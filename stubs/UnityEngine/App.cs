@@ -42,7 +42,7 @@ namespace UnityEngine
 		/// <summary>At the end of the frame.</summary>
 		public static void LoadLevel(string name) { Host.nextScene = name; }
 		public static void LoadLevel(int index) { Host.nextScene = Host.scenes[index].Key; }
-		public static void Quit() { Debug.Log("Application.Quit"); Host.QuitAsked = true; }
+		public static void Quit() { Debug.Log("Application.Quit"); PlayerPrefs.Save(); Host.QuitAsked = true; }
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); Host.OpenedURLs.Add(url); }
 	}
 
