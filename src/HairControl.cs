@@ -178,8 +178,7 @@ public class HairControl : MonoBehaviour {
 		mySpriteRenderer.sprite = myS;
 		// Replaced so the box fits the new sprite's bounds.
 		Destroy(collider2D);
-		gameObject.AddComponent("BoxCollider2D");
-		collider2D.isTrigger=true;
+		((Collider2D)gameObject.AddComponent("BoxCollider2D")).isTrigger=true;
 	}
 	private void SpawnPartical(GameObject par, bool addToXP){
 		if(HairMakerManager.allPar.Count < 200){

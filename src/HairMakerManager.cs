@@ -158,6 +158,8 @@ public class HairMakerManager : MonoBehaviour {
 				inAction=true;
 				touchPosition = touchTemp;
 			}
+		}else{
+			touchPosition = touchTemp;
 		}
 		
 		//RAN XOA XP khi da ra ngoai

@@ -20,16 +20,16 @@ public class SliderScripts : MonoBehaviour
         Application.OpenURL(link[index]);
     }
     /// <summary>
-    /// Picks a random image different from the current one and shows it.
+    /// Picks a random image different from the current one (the only one, when there is one) and
+    /// shows it.
     /// </summary>
     void makeNewLink()
     {
-        // With fewer than two images this loop cannot find a different index and never ends.
         while (true)
         {
             // The link array is indexed the same way, so it needs at least as many entries as img.
             int temp = Random.Range(0, img.Length);
-            if (temp != index)
+            if (temp != index || img.Length < 2)
             {
                 index = temp;
                 break;

@@ -10,10 +10,10 @@ public class XaPhongCheckIn : MonoBehaviour {
 
     public AudioClip mySound;
     /// <summary>
-    /// Static, so across all instances only one copy of the clip plays at a time. It resets after
-    /// the clip's length.
+    /// Static, so across all instances only one copy of the clip plays at a time: the game time at
+    /// which the copy playing ends, whether or not the bit that started it is still there.
     /// </summary>
-    private static bool isPlaySound= false;
+    private static float soundEndTime = 0;
 
 	// Use this for initialization
 	void Start () 
@@ -35,23 +35,17 @@ public class XaPhongCheckIn : MonoBehaviour {
         }
 
 
-        if(!isPlaySound)
+        if(Time.time >= soundEndTime)
         {
-            isPlaySound = true;
             if (mySound != null)
             {
                 AudioSource.PlayClipAtPoint(mySound, Vector3.zero);
-                Invoke("ResetSound", mySound.length);
+                soundEndTime = Time.time + mySound.length;
             }
         }
         
         
 	}
-
-    void ResetSound()
-    {
-        isPlaySound = false;
-    }
 
     public void Kill()
     {

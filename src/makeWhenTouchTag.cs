@@ -37,7 +37,7 @@ public class makeWhenTouchTag : MonoBehaviour {
         if(useLimit)
         {
             // Drops destroyed spawns so they no longer count toward the limit.
-            for (int i = 0; i < myLimitChecker.Count; i++)
+            for (int i = myLimitChecker.Count - 1; i >= 0; i--)
             {
                 if (myLimitChecker[i] == null)
                 {

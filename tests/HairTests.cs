@@ -69,7 +69,7 @@ public class HairToolTests : GameTest
 		ParticleSystem sparkle = null;
 		Play(() =>
 		{
-			Salon(0, 2);
+			Salon(0, 2).useTouchZone = false;
 			ButtonHairItemv2 colour = Button<ButtonHairItemv2>(5, -3);
 			colour.myGameType = HairMakerManager.GAMETYPE.colorChange;
 			colour.myColor = new Color(1, 0, 0, 0.5f);
@@ -137,7 +137,8 @@ public class HairToolTests : GameTest
 		foam.tag = "foam";
 		foam.AddComponent<ParticleSystem>();
 		foam.AddComponent<BoxCollider2D>().isTrigger = true;
-		foam.AddComponent<XaPhongCheckIn>();
+		AudioClip fizz = Clip("fizz", 0.5f);
+		foam.AddComponent<XaPhongCheckIn>().mySound = fizz;
 		GameObject water = Host.Prefab("Water");
 		water.tag = "Water";
 		water.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -167,15 +168,17 @@ public class HairToolTests : GameTest
 			tap.MaybeHave = 1;
 			GameObject stray = Obj("Stray", 3, 3);
 			stray.AddComponent<BoxCollider2D>();
-			stray.AddComponent<XaPhongCheckIn>();
+			stray.AddComponent<XaPhongCheckIn>().mySound = fizz;
 			stray.transform.parent = Strand(0).transform;
 		});
 		Assert.Null(GameObject.Find("Stray"));
 		Assert.False(hint.activeSelf);
 		Host.Tap(new Vector3(5, -3, 0));
 		Assert.True(hint.activeSelf);
+		Host.Run(0.5f);
 		Host.Tap(new Vector3(0, 1, 0));
 		Assert.Same(Strand(0).transform, GameObject.FindWithTag("foam").transform.parent);
+		Assert.Equal(2, Host.Log.FindAll(l => l == "PlayClipAtPoint fizz").Count);
 
 		Host.Tap(new Vector3(-5, -3, 0));
 		Host.PointAt(new Vector3(0, 1, 0));

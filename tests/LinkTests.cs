@@ -43,6 +43,15 @@ public class LinkTests : GameTest
 		Host.QuitAsked = false;
 		Host.Tap(new Vector3(4, -3, 0));
 		Assert.True(Host.QuitAsked);
+
+		Sprite only = Blank(1, 1);
+		Assert.True(System.Threading.Tasks.Task.Run(() => Play(() =>
+		{
+			SliderScripts one = Obj("One", 0, 0, Blank(1, 1), true).AddComponent<SliderScripts>();
+			one.img = new[] { only };
+			one.link = urls.Take(1).ToArray();
+		}, "One")).Wait(5000));
+		Assert.Same(only, GameObject.Find("One").GetComponent<SpriteRenderer>().sprite);
 	}
 
 	[Theory]
