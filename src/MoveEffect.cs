@@ -42,8 +42,7 @@ public class MoveEffect : MonoBehaviour
         {
             transform.position = startPoint.position;
         }
-        // 0 is USEOFFSETPOS.
-        if(StartMode == 0)
+        if(StartMode == STARTPOSTIONMODE.USEOFFSETPOS)
         {
             transform.position = temp + startOffsetPos;
         }
@@ -52,7 +51,7 @@ public class MoveEffect : MonoBehaviour
         {
             endP = endPoint.position;
         }
-        if(EndMode == 0)
+        if(EndMode == STARTPOSTIONMODE.USEOFFSETPOS)
         {
             endP = temp + endOffsetPos;
         }
