@@ -150,7 +150,7 @@ public class HairControl : MonoBehaviour {
 		// Each tap adds 0.1, up to 1.
 		if(transform.localScale.y>1) return;
 		myScale +=0.1f;
-		if(myScale>=(1))myScale = (1);
+		if(myScale>=1)myScale = 1;
 		iTween.ScaleTo(this.gameObject,new Vector3(1,myScale,1),1f);
 	} 
 	private void WaterWash(){
@@ -178,7 +178,7 @@ public class HairControl : MonoBehaviour {
 		mySpriteRenderer.sprite = myS;
 		// Replaced so the box fits the new sprite's bounds.
 		Destroy(collider2D);
-		((Collider2D)gameObject.AddComponent("BoxCollider2D")).isTrigger=true;
+		gameObject.AddComponent<BoxCollider2D>().isTrigger=true;
 	}
 	private void SpawnPartical(GameObject par, bool addToXP){
 		if(HairMakerManager.allPar.Count < 200){

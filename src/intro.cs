@@ -4,9 +4,8 @@ public class intro : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    AudioSource audiotemp = GetComponent<AudioSource>();
         // Needs an AudioSource on this object. The clip starts 1.5 s after Start.
-        audiotemp.PlayDelayed(1.5f);
+        GetComponent<AudioSource>().PlayDelayed(1.5f);
 	}
 	
 	// Update is called once per frame
