@@ -66,10 +66,10 @@ public class ClearDust : CanEraseable {
         {
             return;
         }
-        checkClearnDoneNNext temp = checker.GetComponent<checkClearnDoneNNext>();
-        if (temp != null)
+        checkClearnDoneNNext checkNext = checker.GetComponent<checkClearnDoneNNext>();
+        if (checkNext != null)
         {
-            temp.OnShow();
+            checkNext.OnShow();
         }
         ClearnDustAddIn addIn = checker.GetComponent<ClearnDustAddIn>();
         if (addIn != null)

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class ClearnDustAddIn : MonoBehaviour {
 
-    private int temp;
+    private int numOfCleared;
     public int numOfDust = 1;
 	// Use this for initialization
 	void Start () {
-        temp = 0;
+        numOfCleared = 0;
 	}
 	
 	// Update is called once per frame
@@ -19,8 +19,8 @@ public class ClearnDustAddIn : MonoBehaviour {
     /// </summary>
     public bool canDel()
     {
-        temp++;
-        if(temp < numOfDust)
+        numOfCleared++;
+        if(numOfCleared < numOfDust)
         {
             return false;
         }

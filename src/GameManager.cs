@@ -76,20 +76,20 @@ public class GameManager : MonoBehaviour {
 		
 		// Random.Range with ints excludes the upper bound, so any index is valid; an empty array
 		// fails.
-		AudioClip temp = Au_good_temp[UnityEngine.Random.Range(0,Au_good_temp.Length)];
+		AudioClip clip = Au_good_temp[UnityEngine.Random.Range(0,Au_good_temp.Length)];
 		
-		AudioSource.PlayClipAtPoint(temp, Vector3.zero);
+		AudioSource.PlayClipAtPoint(clip, Vector3.zero);
 		
-		soundLength = temp.length;
+		soundLength = clip.length;
 	}
 	
 	public static void PlayBad(){
 		
-		AudioClip temp = Au_bad_temp[UnityEngine.Random.Range(0,Au_bad_temp.Length)];
+		AudioClip clip = Au_bad_temp[UnityEngine.Random.Range(0,Au_bad_temp.Length)];
 		
-		AudioSource.PlayClipAtPoint(temp, Vector3.zero);
+		AudioSource.PlayClipAtPoint(clip, Vector3.zero);
 		
-		soundLength = temp.length;
+		soundLength = clip.length;
 	}
 	
 	/// <summary>

@@ -270,8 +270,8 @@ public class HairMakerManager : MonoBehaviour {
 		if(mySay!=null && !mySay.isSay() && UnityEngine.Random.Range(0,50)==0){ mySay.Say();}
 		// A 2D ray from the touch point; every collider within 20 units is returned.
 		RaycastHit2D[] hits = Physics2D.RaycastAll(touchPosition, new Vector3(0,0,-1),20);
-		int temp=-1;//he so the hien cai la
-		int temp2=0;
+		int leastID=-1;//he so the hien cai la
+		int hairID=0;
 		HairControl isAHair = null;
 		HairControl isAHairAll = null;
 		//zbase - xoay,z + mau
@@ -293,13 +293,13 @@ public class HairMakerManager : MonoBehaviour {
 							
 						}else{
 							isAHairAll = hit.collider.gameObject.GetComponent<HairControl>();
-							temp2 = isAHairAll.getID();
-							if(temp==-1){
-								temp=temp2;
+							hairID = isAHairAll.getID();
+							if(leastID==-1){
+								leastID=hairID;
 							}
 							// Uses <= so, on equal counts, the last strand hit wins.
-							if(temp2<=temp){ 
-								temp=temp2;
+							if(hairID<=leastID){ 
+								leastID=hairID;
 								isAHair=isAHairAll;
 							}
 						}

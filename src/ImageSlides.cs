@@ -19,10 +19,10 @@ public class ImageSlides : MonoBehaviour
             // shows a different slide.
             while (true)
             {
-                int temp = Random.Range(0, 5);
-                if (temp != index)
+                int newIndex = Random.Range(0, 5);
+                if (newIndex != index)
                 {
-                    index = temp;
+                    index = newIndex;
                     break;
                 }
             }

@@ -36,7 +36,7 @@ public class MoveEffect : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        Vector3 temp = transform.position;
+        Vector3 placedPos = transform.position;
 
         if(StartMode == STARTPOSTIONMODE.USEDIRECTPOS)
         {
@@ -44,7 +44,7 @@ public class MoveEffect : MonoBehaviour
         }
         if(StartMode == STARTPOSTIONMODE.USEOFFSETPOS)
         {
-            transform.position = temp + startOffsetPos;
+            transform.position = placedPos + startOffsetPos;
         }
 
         if(EndMode == STARTPOSTIONMODE.USEDIRECTPOS)
@@ -53,7 +53,7 @@ public class MoveEffect : MonoBehaviour
         }
         if(EndMode == STARTPOSTIONMODE.USEOFFSETPOS)
         {
-            endP = temp + endOffsetPos;
+            endP = placedPos + endOffsetPos;
         }
         
         
@@ -78,10 +78,10 @@ public class MoveEffect : MonoBehaviour
     /// </summary>
     void onC()
     {
-        Drag temp = GetComponent<Drag>();
-        if (temp != null)
+        Drag drag = GetComponent<Drag>();
+        if (drag != null)
         {
-            temp.setStartPoint(transform.localPosition);
+            drag.setStartPoint(transform.localPosition);
         }
     }
     

@@ -28,10 +28,10 @@ public class SliderScripts : MonoBehaviour
         while (true)
         {
             // The link array is indexed the same way, so it needs at least as many entries as img.
-            int temp = Random.Range(0, img.Length);
-            if (temp != index || img.Length < 2)
+            int newIndex = Random.Range(0, img.Length);
+            if (newIndex != index || img.Length < 2)
             {
-                index = temp;
+                index = newIndex;
                 break;
             }
         }

@@ -22,8 +22,8 @@ public class SoundButtonScript : MonoBehaviour
         render = GetComponent<SpriteRenderer>();
 
         // A missing key reads as 0, so sound starts on by default.
-        int tt = PlayerPrefs.GetInt("Sound");
-        if (tt == SOUND_ON)
+        int soundState = PlayerPrefs.GetInt("Sound");
+        if (soundState == SOUND_ON)
         {
             TurnOnSound();
         }

@@ -6,10 +6,10 @@ public class SpriteCutter {
 	/// w and h scale the texture rect from its origin, so 0.5 height keeps the bottom half.
 	/// </summary>
 	public static Sprite Cut(Sprite input, float w, float h,Vector2 pivot){
-		Rect temR = input.textureRect;
-		temR.width *= w;
-		temR.height *= h;
-		return Sprite.Create(input.texture,temR,pivot);
+		Rect rect = input.textureRect;
+		rect.width *= w;
+		rect.height *= h;
+		return Sprite.Create(input.texture,rect,pivot);
 		
 	}
 }

@@ -19,8 +19,8 @@ public class UpdateLevel : MonoBehaviour {
     /// </summary>
     void OnMouseDown()
     {
-        int temp = PlayerPrefs.GetInt("Level");
-        if(temp < LevelToUnlock)
+        int currentLevel = PlayerPrefs.GetInt("Level");
+        if(currentLevel < LevelToUnlock)
         {
             PlayerPrefs.SetInt("Level", LevelToUnlock);
             PlayerPrefs.Save();

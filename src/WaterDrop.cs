@@ -45,10 +45,10 @@ public class WaterDrop : MonoBehaviour {
                 // Jitters the spawn by up to 0.2 units on x and y.
                 Vector3 offset = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
 
-                GameObject temp = (GameObject)Instantiate(_thing, transform.position + offset, _thing.transform.rotation);
+                GameObject thing = (GameObject)Instantiate(_thing, transform.position + offset, _thing.transform.rotation);
 
                 // Keeps spawned drops out of the Hierarchy window.
-                temp.hideFlags = HideFlags.HideInHierarchy;
+                thing.hideFlags = HideFlags.HideInHierarchy;
             }
         }
         

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class checkClearnDoneNNext : MonoBehaviour {
 
-    private int tempNum;
+    private int numOfCleared;
     public int numOfDust = 1;
     private bool isshow;
     public Transform newPos;
@@ -31,8 +31,8 @@ public class checkClearnDoneNNext : MonoBehaviour {
         {
             return;
         }
-        tempNum++;
-        if(tempNum < numOfDust)
+        numOfCleared++;
+        if(numOfCleared < numOfDust)
         {
             return;
         }
@@ -49,10 +49,10 @@ public class checkClearnDoneNNext : MonoBehaviour {
     /// </summary>
     void onE()
     {
-        Drag temp = myO.GetComponent<Drag>();
-        if(temp != null)
+        Drag drag = myO.GetComponent<Drag>();
+        if(drag != null)
         {
-            temp.setStartPoint(myO.transform.localPosition);
+            drag.setStartPoint(myO.transform.localPosition);
         }
     }
 

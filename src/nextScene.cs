@@ -100,8 +100,8 @@ public class nextScene : MonoBehaviour {
         // The ping-pong loop never ends by itself; the scene change stops it.
         iTween.ScaleTo(gameObject, iTween.Hash("scale", Vector3.one * 1.2f, "time", 1, "looptype", iTween.LoopType.pingPong));
         yield return new WaitForSeconds(1f);
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("par");
-        foreach (GameObject g in temp)
+        GameObject[] pars = GameObject.FindGameObjectsWithTag("par");
+        foreach (GameObject g in pars)
         {
             Destroy(g);
         }
