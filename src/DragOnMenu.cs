@@ -62,9 +62,7 @@ public class DragOnMenu : MonoBehaviour
     }
 
     public void Reset() {
-        onMove = false;
-        onGoal = false;
-        transform.localPosition = thingStartPosition;
+        SelfD();
     }
 
     public void setStartPoint(Vector3 startPoint) {
